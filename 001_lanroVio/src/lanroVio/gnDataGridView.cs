@@ -1,0 +1,89 @@
+using System;
+using System.Windows.Forms;
+
+namespace lanroVio
+{
+    /// <summary>
+    /// Grid where Enter moves to the next visible cell across the row, wrapping to the first column
+    /// of the next row, instead of moving down.
+    /// </summary>
+    class gnDataGridView : DataGridView
+    {
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData == Keys.Return)
+            {
+                int newColumn = CurrentCell.ColumnIndex;
+                int newRow = CurrentCell.RowIndex;
+                // On the new row Enter moves nothing but is still consumed.
+                if (newRow != NewRowIndex)
+                {
+                    do
+                    {
+                        // Past the last column the search wraps to column 0. The row advances only
+                        // when the current cell has no error text, so an invalid cell keeps Enter
+                        // on its own row.
+                        if (newColumn == Columns.Count - 1)
+                        {
+                            newColumn = -1;
+                            if (CurrentCell.ErrorText.Equals(""))
+                            {
+                                newRow++;
+                            }
+                        }
+                        newColumn++;
+                    } while (!this[newColumn, newRow].Visible);
+                    CurrentCell = this[newColumn, newRow];
+                }
+                return true;
+            }
+            else
+                return base.ProcessDialogKey(keyData);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyData == Keys.Return)
+            {
+                int newColumn = CurrentCell.ColumnIndex;
+                int newRow = CurrentCell.RowIndex;
+                // The same move is repeated here. Any exception from it is swallowed, and the key
+                // is still marked handled.
+                try
+                {
+                    if (newRow != NewRowIndex)
+                    {
+                        do
+                        {
+                            if (newColumn == Columns.Count - 1)
+                            {
+                                newColumn = -1;
+                                if (CurrentCell.ErrorText.Equals(""))
+                                {
+                                    newRow++;
+                                }
+                            }
+                            newColumn++;
+                        } while (!this[newColumn, newRow].Visible);
+                        CurrentCell = this[newColumn, newRow];
+                    }
+                }
+                catch { }
+                e.Handled = true;
+            }
+            base.OnKeyDown(e);
+        }
+
+        protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
+        {
+            if (e.Control is ComboBox)
+            {
+                ComboBox cb = (ComboBox)e.Control;
+                string defValue = string.Empty;
+                if (Convert.ToString(this.CurrentCell.Value) == defValue)
+                    cb.SelectedIndex = -1;
+            }
+            base.OnEditingControlShowing(e);
+        }
+    }
+}
