@@ -81,7 +81,7 @@ namespace TalnoNor
 		private void btnPobierz_Click(object sender, System.EventArgs e)
 		{ 
 		  Ping ping = new Ping(); 
-		  string host = "8.8.8.8"; 
+		  string host = Properties.Settings.Default.PingHost; 
 		  byte[] buffer = new byte[32]; 
 		  int timeout = 1000; 
 		  PingOptions pingOptions = new PingOptions(); 

@@ -196,7 +196,7 @@ namespace TalnoNor
 			string text3 = string.Empty;
 			// The folder is <appPath>\Wtyczki\<module name>. It is created if it does not exist,
 			// and a failure ends the method.
-			string path = Path.Combine(_appPath, "Wtyczki\\" + CommonInfo.ModuleName);
+			string path = Path.Combine(_appPath, "Wtyczki", CommonInfo.ModuleName);
 			try
 			{
 				Directory.CreateDirectory(path);

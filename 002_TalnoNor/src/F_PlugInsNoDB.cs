@@ -126,7 +126,7 @@ namespace TalnoNor
         {
             // Sprawdzenie czy jest połączenie z internetem
             Ping ping = new Ping();
-            string pingHost = "8.8.8.8";
+            string pingHost = Properties.Settings.Default.PingHost;
             byte[] buffer = new byte[32];
             int timeout = 1000;
             PingOptions options = new PingOptions();

@@ -17,7 +17,7 @@ namespace TalnoNor
         private string _plugInPath;
         private string _moduleName;
         private BindingSource bs = new BindingSource();
-        private string svcAddress = "http://service.example/PlugInSVC/PlugInsSVC.svc";
+        private string svcAddress = Properties.Settings.Default.PlugInSvcAddress;
 
         /// <summary>
         /// Plik wybrany z listy

@@ -13,10 +13,10 @@ namespace TalnoNor
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run( new F_PlugIns( @"G:\_Work\_MyWork\CSharp\RENRONEX-Obrot\RENRONEX-Obrot\bin\Release\Wtyczki",
+            Application.Run( new F_PlugIns( Properties.Settings.Default.PlugInRootPath,
                                             "RENRONEX-OBROT",
                                             "TEST",
-                                            "Data Source=192.168.1.10,1433;Initial Catalog=dev;Integrated Security=False;Persist Security Info=True;User ID=sa;Password=<password>;Application Name=RENRONEX-Obrot"));
+                                            Properties.Settings.Default.ConnectionString));
         }
     }
 }

@@ -57,11 +57,11 @@ namespace GN_PowiadomieniaSMS
             
             MyParams.AppPath = Path.GetDirectoryName(Application.ExecutablePath);
             // The folder is created up front because the save dialog refuses any other folder.
-            MyParams.TemplatePath = Path.Combine(MyParams.AppPath, "Szablony\\" + CommonInfo.ModuleName); 
+            MyParams.TemplatePath = Path.Combine(MyParams.AppPath, "Szablony", CommonInfo.ModuleName); 
             if(!Directory.Exists(MyParams.TemplatePath))
                 Directory.CreateDirectory(MyParams.TemplatePath);
 
-            MyParams.PlugInPath = Path.Combine(MyParams.AppPath, string.Format("Wtyczki\\{0}", CommonInfo.ModuleName));
+            MyParams.PlugInPath = Path.Combine(MyParams.AppPath, "Wtyczki", CommonInfo.ModuleName);
             if (!Directory.Exists(MyParams.PlugInPath))
                 Directory.CreateDirectory(MyParams.PlugInPath);
         }

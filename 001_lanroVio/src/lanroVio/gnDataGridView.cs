@@ -7,7 +7,7 @@ namespace lanroVio
     /// Grid where Enter moves to the next visible cell across the row, wrapping to the first column
     /// of the next row, instead of moving down.
     /// </summary>
-    class gnDataGridView : DataGridView
+    public class gnDataGridView : DataGridView
     {
         protected override bool ProcessDialogKey(Keys keyData)
         {

@@ -87,6 +87,7 @@ namespace TalnoNor.PlugInSVC {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="PlugInSVC.IP88PlugInsSVC")]
     public interface IP88PlugInsSVC {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IP88PlugInsSVC/GetPlugInList", ReplyAction="http://tempuri.org/IP88PlugInsSVC/GetPlugInListResponse")]

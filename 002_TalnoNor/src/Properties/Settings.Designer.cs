@@ -12,5 +12,37 @@ namespace TalnoNor.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("8.8.8.8")]
+        public string PingHost {
+            get {
+                return ((string)(this["PingHost"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://service.example/PlugInSVC/PlugInsSVC.svc")]
+        public string PlugInSvcAddress {
+            get {
+                return ((string)(this["PlugInSvcAddress"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("G:\\_Work\\_MyWork\\CSharp\\RENRONEX-Obrot\\RENRONEX-Obrot\\bin\\Release\\Wtyczki")]
+        public string PlugInRootPath {
+            get {
+                return ((string)(this["PlugInRootPath"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=192.168.1.10,1433;Initial Catalog=dev;Integrated Security=False;Persist Security Info=True;User ID=sa;Password=<password>;Application Name=RENRONEX-Obrot")]
+        public string ConnectionString {
+            get {
+                return ((string)(this["ConnectionString"]));
+            }
+        }
     }
 }
