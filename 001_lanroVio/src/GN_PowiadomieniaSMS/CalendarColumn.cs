@@ -33,10 +33,10 @@ namespace GN_PowiadomieniaSMS
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            CalendarEditingControl ctl = (CalendarEditingControl)DataGridView.EditingControl;
-            object value = Value;
-            ctl.Value = value is DateTime ? (DateTime)value : DateTime.Now.Date;
+            // Bez wywołania bazowej komórki tekstowej, która podstawia własne pole tekstowe.
+            CalendarEditingControl ctl = DataGridView.EditingControl as CalendarEditingControl;
+            if (ctl != null)
+                ctl.Value = Value is DateTime ? (DateTime)Value : DateTime.Now.Date;
         }
 
         public override Type EditType { get { return typeof(CalendarEditingControl); } }

@@ -96,7 +96,8 @@ namespace lanroVio
         }
 
         /// <summary>
-        /// Pyta o plik i zapisuje widoczne kolumny siatki: nagłówki, potem wartości każdego wiersza.
+        /// Pyta o plik i zapisuje widoczne kolumny siatki (bez kolumn obrazków): nagłówki, potem
+        /// wartości każdego wiersza.
         /// </summary>
         public static void ExtractDatagridToCSV(DataGridView grid, string separator)
         {
@@ -108,11 +109,12 @@ namespace lanroVio
                 if (dlg.ShowDialog() != DialogResult.OK)
                     return;
 
-                var columns = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
+                var columns = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && !(c is DataGridViewImageColumn)).OrderBy(c => c.DisplayIndex).ToList();
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(string.Join(separator, columns.Select(c => c.HeaderText)));
                 foreach (DataGridViewRow row in grid.Rows)
-                    if (!row.IsNewRow)
+                    // Wiersz nowy bez danych pomijany (Mono potrafi oznaczyć jako nowy wiersz z danymi).
+                    if (!row.IsNewRow || row.DataBoundItem != null)
                         sb.AppendLine(string.Join(separator, columns.Select(c => Convert.ToString(row.Cells[c.Index].FormattedValue))));
                 try
                 {
