@@ -37,7 +37,7 @@ namespace GN.Tests
                 if (i >= steps.Length || f == null || f == last)
                     return;
                 last = f;
-                texts.Add(Text(f)); Console.Error.WriteLine("STEP " + i + ": " + Text(f));
+                texts.Add(Text(f));
                 // Krok poza obsługą zegara: okno zagnieżdżone, które otworzy, dostaje swój tik.
                 Action<Form> step = steps[i++];
                 f.BeginInvoke((Action)(() => step(f)));
