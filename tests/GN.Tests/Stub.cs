@@ -42,6 +42,8 @@ namespace GN.Tests
             try { process.Kill(); } catch (InvalidOperationException) { }
             process.WaitForExit(5000);
             process.Dispose();
+            // połączenia z puli do zatrzymanego serwera nie nadają się do użycia
+            System.Data.SqlClient.SqlConnection.ClearAllPools();
         }
     }
 }

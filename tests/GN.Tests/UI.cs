@@ -21,7 +21,7 @@ namespace GN.Tests
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
         /// <summary>
-        /// Wykonuje akcję; każde kolejne okno na wierzchu przechodzi przez kolejny krok.
+        /// Wykonuje akcję; każde kolejne okno modalne na wierzchu przechodzi przez kolejny krok.
         /// Zwraca teksty obsłużonych okien.
         /// </summary>
         public static List<string> Run(Action action, params Action<Form>[] steps)
@@ -30,17 +30,23 @@ namespace GN.Tests
             List<string> texts = new List<string>();
             Form last = null;
             int i = 0;
+            bool failed = false;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => !before.Contains(x) && x.Visible && !x.IsDisposed);
-                if (i >= steps.Length || f == null || f == last)
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => !before.Contains(x) && !x.InvokeRequired && x.Visible && x.Modal);
+                if (f == null || f == last)
                     return;
                 last = f;
                 texts.Add(Text(f));
+                // Okno nieoczekiwane albo krok z błędem zamyka okno, by test nie utknął.
+                Action<Form> step = i < steps.Length ? steps[i++] : (x => { throw new InvalidOperationException("nieoczekiwane okno"); });
                 // Krok poza obsługą zegara: okno zagnieżdżone, które otworzy, dostaje swój tik.
-                Action<Form> step = steps[i++];
-                f.BeginInvoke((Action)(() => step(f)));
+                f.BeginInvoke((Action)(() =>
+                {
+                    try { step(f); }
+                    catch (Exception ex) { texts.Add("BŁĄD: " + ex.Message); failed = true; f.Close(); }
+                }));
             };
             timer.Start();
             try
@@ -54,7 +60,7 @@ namespace GN.Tests
                 }
             }
             finally { timer.Dispose(); }
-            Assert.True(i == steps.Length, "Obsłużono " + i + " z " + steps.Length + " okien: " + string.Join(" | ", texts));
+            Assert.True(i == steps.Length && !failed, "Obsłużono " + i + " z " + steps.Length + " okien: " + string.Join(" | ", texts));
             return texts;
         }
 
