@@ -26,7 +26,7 @@ namespace GN.Tests
         /// </summary>
         public MainTests()
         {
-            File.Delete(Path.Combine(UI.BinDir, "GN_PowiadomieniaSMS.ini"));
+            UI.ResetSettings();
             main = new F_Main();
             startTexts = UI.Run(() => UI.Show(main), f => UI.Click(f, "Zakończ"), UI.Answer(DialogResult.OK));
         }

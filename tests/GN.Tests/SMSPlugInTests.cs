@@ -87,7 +87,7 @@ namespace GN.Tests
                 }, UI.Answer(DialogResult.OK));
                 Assert.Contains("Login failed", texts[2]);
                 Assert.Equal("6F1C2A3B-4D5E-4F60-8172-93A4B5C6D7E8|SMSPlugIn", licence);
-                Assert.Contains("tryb DEMO", texts[5]);
+                Assert.Contains("trybie DEMO", texts[5]);
                 Assert.EndsWith(" - tryb DEMO", form.Text);
                 string conn = File.ReadAllText(Path.ChangeExtension(dll, "conn"));
                 Assert.Contains("<Serwer>127.0.0.1," + Port + "</Serwer>", conn);
@@ -129,7 +129,7 @@ namespace GN.Tests
         {
             string conn = Path.Combine(UI.BinDir, "Wtyczki", "GN-POWIADOMIENIA SMS", "SMSPlugIn.conn");
             SaveConnection(conn);
-            File.Delete(Path.Combine(UI.BinDir, "GN_PowiadomieniaSMS.ini"));
+            UI.ResetSettings();
             using (F_Main main = new F_Main())
             {
                 UI.Run(() => UI.Show(main), f => UI.Click(f, "Zakończ"), UI.Answer(DialogResult.OK));

@@ -131,6 +131,15 @@ namespace GN.Tests
             for (int k = 0; k < 20; k++) { Application.DoEvents(); Thread.Sleep(10); }
         }
 
+        /// <summary>
+        /// Nowy plik INI programu z krótkim (błędnym) tokenem: bez okna informacji na osobnym
+        /// wątku, które pod Mono przy wielu startach w jednym procesie bywa niestabilne.
+        /// </summary>
+        public static void ResetSettings()
+        {
+            System.IO.File.WriteAllText(Path.Combine(BinDir, "GN_PowiadomieniaSMS.ini"), "[Settings]\nToken=krotki\n");
+        }
+
         public static string BinDir { get { return AppDomain.CurrentDomain.BaseDirectory; } }
 
         public static string RepoDir
