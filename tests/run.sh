@@ -5,7 +5,14 @@ cd "$(dirname "$0")/.."
 dotnet build GN.sln -v quiet -nologo || exit 1
 cd tests/GN.Tests/bin/Debug
 out=$(mktemp)
-xvfb-run -a -s "-screen 0 1280x1024x24" mono xunit.console.exe GN.Tests.dll -noshadow -noappdomain -parallel none 2>&1 | tee "$out"
+# własny serwer Xvfb na wolnym numerze ekranu; testy czekają, aż jego gniazdo powstanie
+n=$((200 + RANDOM % 300))
+while [ -e "/tmp/.X$n-lock" ]; do n=$((n + 1)); done
+Xvfb ":$n" -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 &
+xvfb=$!
+for _ in $(seq 50); do [ -S "/tmp/.X11-unix/X$n" ] && break; sleep 0.2; done
+DISPLAY=":$n" mono xunit.console.exe GN.Tests.dll -noshadow -noappdomain -parallel none 2>&1 | tee "$out"
+kill "$xvfb" 2>/dev/null
 line=$(grep -E "Total: [0-9]+" "$out" | tail -1)
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
