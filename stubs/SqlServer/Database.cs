@@ -64,7 +64,7 @@ namespace SqlServerStub
             {
                 // komentarze -- usuwane poza literałami
                 sql = Regex.Replace(sql, @"('(?:[^']|'')*')|--[^\n]*", m => m.Groups[1].Success ? m.Value : "");
-                foreach (string statement in Split(sql, ';'))
+                foreach (string statement in Split(sql, (t, i) => t[i] == ';' ? 1 : 0).Where(p => p.Trim().Length > 0))
                 {
                     try { Statement(statement, pars, results); }
                     catch (Exception ex) when (!(ex is StatementException)) { throw new StatementException(ex.Message, results); }
@@ -86,7 +86,7 @@ namespace SqlServerStub
                     throw new Exception("Nieobsługiwana instrukcja IF");
                 int close = Matching(s, m.Length - 1);
                 string inner = s.Substring(m.Length, close - m.Length);
-                List<string> branches = SplitElse(s.Substring(close + 1));
+                List<string> branches = Split(s.Substring(close + 1), (t, i) => (i == 0 || !char.IsLetterOrDigit(t[i - 1])) && Regex.IsMatch(t.Substring(i), @"^ELSE\b", RegexOptions.IgnoreCase) ? 4 : 0);
                 bool exists = Convert.ToInt64(Scalar("SELECT EXISTS(" + Translate(inner) + ")", pars)) != 0;
                 if (m.Groups[1].Success) exists = !exists;
                 string branch = exists ? branches[0] : (branches.Count > 1 ? branches[1] : string.Empty);
@@ -251,12 +251,12 @@ namespace SqlServerStub
         }
 
         /// <summary>
-        /// Dzieli tekst po separatorze poza literałami i nawiasami.
+        /// Dzieli tekst w miejscach separatora (jego długość daje funkcja) poza literałami i nawiasami.
         /// </summary>
-        static List<string> Split(string sql, char separator)
+        static List<string> Split(string sql, Func<string, int, int> separator)
         {
             List<string> parts = new List<string>();
-            int depth = 0, start = 0;
+            int depth = 0, start = 0, length;
             bool quoted = false;
             for (int i = 0; i < sql.Length; i++)
             {
@@ -264,30 +264,15 @@ namespace SqlServerStub
                 if (c == '\'') quoted = !quoted;
                 else if (!quoted && c == '(') depth++;
                 else if (!quoted && c == ')') depth--;
-                else if (!quoted && depth == 0 && c == separator)
+                else if (!quoted && depth == 0 && (length = separator(sql, i)) > 0)
                 {
                     parts.Add(sql.Substring(start, i - start));
-                    start = i + 1;
+                    start = i + length;
+                    i += length - 1;
                 }
             }
             parts.Add(sql.Substring(start));
-            return parts.Where(p => p.Trim().Length > 0).ToList();
-        }
-
-        static List<string> SplitElse(string sql)
-        {
-            int depth = 0;
-            bool quoted = false;
-            for (int i = 0; i < sql.Length; i++)
-            {
-                char c = sql[i];
-                if (c == '\'') quoted = !quoted;
-                else if (!quoted && c == '(') depth++;
-                else if (!quoted && c == ')') depth--;
-                else if (!quoted && depth == 0 && Regex.IsMatch(sql.Substring(i), @"^\bELSE\b", RegexOptions.IgnoreCase) && (i == 0 || !char.IsLetterOrDigit(sql[i - 1])))
-                    return new List<string> { sql.Substring(0, i), sql.Substring(i + 4) };
-            }
-            return new List<string> { sql };
+            return parts;
         }
 
         static int Matching(string s, int open)
