@@ -92,13 +92,13 @@ namespace GN.Tests
                 UI.Field<TextBox>(f, "tbValue").Text = "Brak'*";
                 UI.Click(f, "Filtruj");
             });
-            Assert.Equal(0, UI.Field<BindingSource>(form, "bs").Count);
+            Assert.Empty(UI.Field<BindingSource>(form, "bs"));
             UI.Run(() => UI.Call(form, "btnFilter_Click", null, EventArgs.Empty), f =>
             {
                 UI.Field<TextBox>(f, "tbValue").Text = "plugin";
                 UI.Click(f, "Filtruj");
             });
-            Assert.Equal(1, UI.Field<BindingSource>(form, "bs").Count);
+            Assert.Single(UI.Field<BindingSource>(form, "bs"));
 
             string csv = Path.Combine(app, "wtyczki.csv");
             UI.Run(() => UI.Call(form, "tbExportCSV_Click", null, EventArgs.Empty), UI.File(csv));
