@@ -38,7 +38,7 @@ namespace GN.Tests
             {
                 UI.Run(() => form.ShowDialog(), f => { UI.Field<TextBox>(f, "tbValue").Text = "Brien*[x]"; UI.Click(f, "Filtruj"); });
                 dt.DefaultView.RowFilter = form.GetFiter();
-                Assert.Equal(1, dt.DefaultView.Count);
+                Assert.Single(dt.DefaultView);
                 UI.Run(() => form.ShowDialog(), f => UI.Click(f, "Anuluj"));
                 Assert.Equal("", form.GetFiter());
             }
