@@ -76,7 +76,10 @@ namespace SqlServerStub
                     {
                         case 0x12: Send(Prelogin()); break;
                         case 0x10: if (!Login(msg)) return; break;
-                        case 0x01: Send(Execute(Encoding.Unicode.GetString(msg, AllHeaders(msg), msg.Length - AllHeaders(msg)), null, false)); break;
+                        case 0x01:
+                            int headers = AllHeaders(msg);
+                            Send(Execute(Encoding.Unicode.GetString(msg, headers, msg.Length - headers), null, false));
+                            break;
                         case 0x03: Send(Rpc(msg)); break;
                         case 0x06: Send(Done(0xFD, DoneAttn, 0, 0)); break;
                         default: Send(Done(0xFD, 0, 0, 0)); break;
