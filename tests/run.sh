@@ -5,12 +5,15 @@ cd "$(dirname "$0")/.."
 dotnet build GN.sln -v quiet -nologo || exit 1
 cd tests/GN.Tests/bin/Debug
 out=$(mktemp)
-# własny serwer Xvfb na wolnym numerze ekranu; testy czekają, aż jego gniazdo powstanie
-n=$((200 + RANDOM % 300))
-while [ -e "/tmp/.X$n-lock" ]; do n=$((n + 1)); done
-Xvfb ":$n" -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 &
-xvfb=$!
-for _ in $(seq 50); do [ -S "/tmp/.X11-unix/X$n" ] && break; sleep 0.2; done
+# własny serwer Xvfb na wolnym numerze ekranu; testy startują, gdy xdpyinfo się z nim połączy
+for attempt in 1 2 3 4 5; do
+  n=$((200 + RANDOM % 300))
+  while [ -e "/tmp/.X$n-lock" ] || [ -e "/tmp/.X11-unix/X$n" ]; do n=$((n + 1)); done
+  Xvfb ":$n" -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 &
+  xvfb=$!
+  for _ in $(seq 50); do DISPLAY=":$n" xdpyinfo >/dev/null 2>&1 && break 2; sleep 0.2; done
+  kill "$xvfb" 2>/dev/null
+done
 DISPLAY=":$n" mono xunit.console.exe GN.Tests.dll -noshadow -noappdomain -parallel none 2>&1 | tee "$out"
 kill "$xvfb" 2>/dev/null
 line=$(grep -E "Total: [0-9]+" "$out" | tail -1)

@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.IO;
 using System.ServiceModel;
+using System.Threading;
 using TalnoNor.PlugInSVC;
 using lanroVio;
 
@@ -183,6 +184,10 @@ namespace TalnoNor
                 this.Enabled = false;
 
                 // Pobranie wybranego pliku
+                // Pod Mono synchroniczne wywołanie WCF z kontekstem synchronizacji okna bywa
+                // wstrzymane aż do przekroczenia czasu, więc na czas wywołania kontekst jest zdjęty.
+                SynchronizationContext uiContext = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(null);
                 try
                 {
                     // Konfiguracja połączenia
@@ -223,6 +228,10 @@ namespace TalnoNor
                     this.Enabled = true;
                     return;
                 }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(uiContext);
+                }
 
                 // Włączenie ekranu
                 this.Enabled = true;
@@ -243,6 +252,8 @@ namespace TalnoNor
             // Pobranie daty ze zdalnej wtyczki
             P88PlugInsSVCPlugInInfo[] plugIns = new P88PlugInsSVCPlugInInfo[0];
             this.Enabled = false;
+            SynchronizationContext uiContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
             try
             {
                 BasicHttpBinding _binding = new BasicHttpBinding();
@@ -260,6 +271,10 @@ namespace TalnoNor
             catch (Exception e)
             {
                 MessageBox.Show(String.Format("Błąd: {0}\r{1}", svcAddress, e.Message));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(uiContext);
             }
             this.Enabled = true;
 
