@@ -14,8 +14,13 @@ for attempt in 1 2 3 4 5; do
   for _ in $(seq 50); do DISPLAY=":$n" xdpyinfo >/dev/null 2>&1 && break 2; sleep 0.2; done
   kill "$xvfb" 2>/dev/null
 done
-DISPLAY=":$n" mono xunit.console.exe GN.Tests.dll -noshadow -noappdomain -parallel none 2>&1 | tee "$out"
+# czysty katalog domowy z ~/Desktop: okno pliku Mono wraca do ~/Desktop, gdy zapamiętany
+# folder (usunięty katalog tymczasowy testu) już nie istnieje
+home=$(mktemp -d)
+mkdir -p "$home/Desktop"
+HOME="$home" DISPLAY=":$n" mono xunit.console.exe GN.Tests.dll -noshadow -noappdomain -parallel none 2>&1 | tee "$out"
 kill "$xvfb" 2>/dev/null
+rm -rf "$home"
 line=$(grep -E "Total: [0-9]+" "$out" | tail -1)
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
