@@ -17,20 +17,10 @@ namespace lanroVio
         {
             if (!File.Exists(file))
                 return string.Empty;
-            string current = null;
-            foreach (string line in File.ReadAllLines(file, Encoding.UTF8))
-            {
-                string l = line.Trim();
-                if (l.StartsWith("[") && l.EndsWith("]"))
-                    current = l.Substring(1, l.Length - 2).Trim();
-                else if (current != null && current.Equals(section, StringComparison.OrdinalIgnoreCase))
-                {
-                    int eq = l.IndexOf('=');
-                    if (eq > 0 && l.Substring(0, eq).Trim().Equals(key, StringComparison.OrdinalIgnoreCase))
-                        return l.Substring(eq + 1).Trim();
-                }
-            }
-            return string.Empty;
+            string[] lines = File.ReadAllLines(file, Encoding.UTF8);
+            int sectionEnd;
+            int i = FindKey(lines, section, key, out sectionEnd);
+            return i < 0 ? string.Empty : lines[i].Substring(lines[i].IndexOf('=') + 1).Trim();
         }
 
         /// <summary>
@@ -39,8 +29,30 @@ namespace lanroVio
         public static void WriteValue(string section, string key, string value, string file)
         {
             List<string> lines = File.Exists(file) ? new List<string>(File.ReadAllLines(file, Encoding.UTF8)) : new List<string>();
+            int sectionEnd;
+            int i = FindKey(lines, section, key, out sectionEnd);
+            if (i >= 0)
+                lines[i] = key + "=" + value;
+            else
+            {
+                if (sectionEnd < 0)
+                {
+                    lines.Add("[" + section + "]");
+                    sectionEnd = lines.Count;
+                }
+                lines.Insert(sectionEnd, key + "=" + value);
+            }
+            File.WriteAllLines(file, lines, Encoding.UTF8);
+        }
+
+        /// <summary>
+        /// Indeks wiersza klucza w sekcji, -1 gdy go brak; sectionEnd to miejsce za ostatnim
+        /// niepustym wierszem sekcji, -1 gdy brak sekcji.
+        /// </summary>
+        private static int FindKey(IList<string> lines, string section, string key, out int sectionEnd)
+        {
             string current = null;
-            int sectionEnd = -1;
+            sectionEnd = -1;
             for (int i = 0; i < lines.Count; i++)
             {
                 string l = lines[i].Trim();
@@ -54,22 +66,12 @@ namespace lanroVio
                 {
                     int eq = l.IndexOf('=');
                     if (eq > 0 && l.Substring(0, eq).Trim().Equals(key, StringComparison.OrdinalIgnoreCase))
-                    {
-                        lines[i] = key + "=" + value;
-                        File.WriteAllLines(file, lines, Encoding.UTF8);
-                        return;
-                    }
+                        return i;
                     if (l.Length > 0)
                         sectionEnd = i + 1;
                 }
             }
-            if (sectionEnd < 0)
-            {
-                lines.Add("[" + section + "]");
-                sectionEnd = lines.Count;
-            }
-            lines.Insert(sectionEnd, key + "=" + value);
-            File.WriteAllLines(file, lines, Encoding.UTF8);
+            return -1;
         }
     }
 }
