@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -57,11 +58,34 @@ namespace GN.Tests
         }
 
         [Fact]
+        public void Start_BezTokenu_OknoInformacjiZnikaPrzyOknieLicencji()
+        {
+            File.WriteAllText(Path.Combine(UI.BinDir, "GN_PowiadomieniaSMS.ini"), "");
+            Func<bool> info = () => Application.OpenForms.Cast<Form>().Any(f => f.Text == "Informacja");
+            bool seen = false, gone = false;
+            using (F_Main second = new F_Main())
+                UI.Run(() => UI.Show(second), f =>
+                {
+                    Stopwatch sw = Stopwatch.StartNew();
+                    while (!gone && sw.ElapsedMilliseconds < 8000)
+                    {
+                        seen |= info();
+                        gone = seen && !info();
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                    UI.Click(f, "Zakończ");
+                }, UI.Answer(DialogResult.OK));
+            Assert.True(seen && gone, "okno informacji: pokazane " + seen + ", zamknięte " + gone);
+        }
+
+        [Fact]
         public void ImportCSV_DopisujeWierszeWedlugRegulWklejania()
         {
             string csv = Path.Combine(dir, "lista.csv");
             File.WriteAllText(csv, "Telefon;Nazwa;Data;Faktura;Kwota\n4860160160199;Jan Kowalski;2026-01-05;FV/1;12\n601602603;Anna;brak;FV/2;abc\n");
             UI.Run(() => Click("cmsMenu_ImportCSV_Click"), f => { UI.Field<TextBox>(f, "tbFile").Text = csv; UI.Click(f, "Importuj"); });
+            Assert.Equal(new[] { "48601601601", "601602603" }, UI.GridPhones(main));
             Assert.Equal(2, Table.Rows.Count);
             Assert.Equal("48601601601", Table.Rows[0]["Telefon"]);
             Assert.Equal(new DateTime(2026, 1, 5), Table.Rows[0]["Data"]);
@@ -71,7 +95,7 @@ namespace GN.Tests
         }
 
         [Fact]
-        public void ImportXML_TelefonCyfryBezTelefonuPomijany()
+        public void ImportXML_TelefonCyfryBezTelefonuPomijany_Dopisanie()
         {
             string xml = Path.Combine(dir, "lista.xml");
             File.WriteAllText(xml, "<XMLListaTelefonow><Kontakt><Telefon>+48 601-601-601</Telefon><Nazwa>Jan</Nazwa><Data>2026-02-01</Data><Kwota>5.50</Kwota></Kontakt>"
@@ -81,6 +105,10 @@ namespace GN.Tests
             Assert.Equal("48601601601", Table.Rows[0]["Telefon"]);
             Assert.Equal("", Table.Rows[0]["Faktura"]);
             Assert.Equal(5.5m, Table.Rows[0]["Kwota"]);
+
+            var texts = UI.Run(() => Click("cmsMenu_ImportXML_Click"), UI.File(xml), UI.Answer(DialogResult.Yes));
+            Assert.Contains("Czy dopisać", texts[1]);
+            Assert.Equal(new[] { "48601601601", "48601601601" }, UI.GridPhones(main));
         }
 
         [Fact]
@@ -91,14 +119,22 @@ namespace GN.Tests
             var texts = UI.Run(() => Click("cmsMenu_PasteFromExcel_Click"), UI.Answer(DialogResult.Yes));
             Assert.Contains("skasować istniejące", texts[0]);
             Assert.Equal(new[] { "601602603", "605606607" }, Table.Rows.Cast<DataRow>().Select(r => (string)r["Telefon"]));
+            Assert.Equal(new[] { "601602603", "605606607" }, UI.GridPhones(main));
             Assert.Equal(7m, Table.Rows[0]["Kwota"]);
         }
 
         [Fact]
-        public void EdycjaSiatki_KlawiszeIKolumnaDaty()
+        public void EdycjaSiatki_PierwszyKontaktKlawiszeIKolumnaDaty()
         {
-            AddRow("601", "Jan");
+            // pierwszy kontakt wpisany w wiersz nowy pustej listy
             DataGridView grid = Control<DataGridView>("dgMain");
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["dgcTelefon"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "601";
+            grid.CurrentCell = grid.Rows[0].Cells["dgcNazwiskoImie"];
+            Assert.Equal(new[] { "601" }, UI.GridPhones(main));
+            Assert.Equal("601", Table.Rows.Cast<DataRow>().Single()["Telefon"]);
+
             Func<string, char, bool> press = (column, key) =>
             {
                 grid.CurrentCell = grid.Rows[0].Cells[column];
@@ -171,6 +207,7 @@ namespace GN.Tests
             Assert.Equal(3, lines.Length);
             Assert.Equal("Telefon;Nazwa (nazwisko i imię);Data;Faktura / tytuł;Kwota", lines[0]);
             Assert.StartsWith("601602603;Jan Kowalski;", lines[1]);
+            Assert.StartsWith(";Bez telefonu;", lines[2]);
         }
 
         [Fact]

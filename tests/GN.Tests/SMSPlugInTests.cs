@@ -138,6 +138,7 @@ namespace GN.Tests
                 UI.Run(() => UI.Call(main, "cms_ExecutePlugIn_Click", item, EventArgs.Empty), CancelLicence(), UI.Answer(DialogResult.OK), Export());
                 DataTable dt = UI.Field<DataTable>(main, "dt");
                 Assert.Equal(new[] { "600123456", "601222333" }, dt.Rows.Cast<DataRow>().Select(r => (string)r["Telefon"]));
+                Assert.Equal(new[] { "600123456", "601222333" }, UI.GridPhones(main));
                 Assert.Equal(120.5m, dt.Rows[0]["Kwota"]);
             }
             File.Delete(conn);

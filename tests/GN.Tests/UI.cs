@@ -107,6 +107,16 @@ namespace GN.Tests
             };
         }
 
+        /// <summary>
+        /// Telefony w wierszach siatki F_Main, które widzi użytkownik; wiersz nowy jest jeden i ostatni.
+        /// </summary>
+        public static string[] GridPhones(Form main)
+        {
+            DataGridView grid = Field<DataGridView>(main, "dgMain");
+            Assert.Equal(grid.Rows.Count - 1, grid.NewRowIndex);
+            return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells["dgcTelefon"].FormattedValue)).ToArray();
+        }
+
         public static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, All).GetValue(o);
@@ -132,8 +142,8 @@ namespace GN.Tests
         }
 
         /// <summary>
-        /// Nowy plik INI programu z krótkim (błędnym) tokenem: bez okna informacji na osobnym
-        /// wątku, które pod Mono przy wielu startach w jednym procesie bywa niestabilne.
+        /// Nowy plik INI programu z krótkim (błędnym) tokenem, więc bez okna informacji o braku
+        /// tokenu (to okno sprawdza osobny test startu).
         /// </summary>
         public static void ResetSettings()
         {

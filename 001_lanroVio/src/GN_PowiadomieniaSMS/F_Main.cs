@@ -240,8 +240,8 @@ namespace GN_PowiadomieniaSMS
             {
                 XMLListaTelefonow importDekretow = new XMLListaTelefonow();
                 XmlSerializer deserializer = new XmlSerializer(typeof(XMLListaTelefonow));
-                System.Xml.XmlReader reader = System.Xml.XmlReader.Create(new FileStream(pathToXMLFile, FileMode.Open));
-                importDekretow = (XMLListaTelefonow)deserializer.Deserialize(reader);
+                using (FileStream stream = new FileStream(pathToXMLFile, FileMode.Open))
+                    importDekretow = (XMLListaTelefonow)deserializer.Deserialize(System.Xml.XmlReader.Create(stream));
 
                 // An empty or missing contact list leaves the table unchanged.
                 if (importDekretow.ListaKontaktow == null || importDekretow.ListaKontaktow.Count == 0)

@@ -97,7 +97,7 @@ namespace lanroVio
 
         /// <summary>
         /// Pyta o plik i zapisuje widoczne kolumny siatki (bez kolumn obrazków): nagłówki, potem
-        /// wartości każdego wiersza.
+        /// wartości każdego wiersza oprócz wiersza nowego.
         /// </summary>
         public static void ExtractDatagridToCSV(DataGridView grid, string separator)
         {
@@ -113,8 +113,7 @@ namespace lanroVio
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(string.Join(separator, columns.Select(c => c.HeaderText)));
                 foreach (DataGridViewRow row in grid.Rows)
-                    // Wiersz nowy bez danych pomijany (Mono potrafi oznaczyć jako nowy wiersz z danymi).
-                    if (!row.IsNewRow || row.DataBoundItem != null)
+                    if (!row.IsNewRow)
                         sb.AppendLine(string.Join(separator, columns.Select(c => Convert.ToString(row.Cells[c.Index].FormattedValue))));
                 try
                 {

@@ -33,25 +33,35 @@ namespace lanroVio
 
     /// <summary>
     /// Komunikat w małym oknie, uruchamiany na osobnym wątku; okno zamyka się samo po kilku sekundach.
+    /// Okno pokazuje wątek okien programu: pod Mono okno z drugiego wątku dzieli z nim połączenie
+    /// z serwerem X i potrafi wywrócić proces.
     /// </summary>
     public static class SplashInfoThread
     {
         public static void DoWork(object message)
         {
-            using (Form info = new Form())
-            {
-                info.FormBorderStyle = FormBorderStyle.FixedToolWindow;
-                info.StartPosition = FormStartPosition.CenterScreen;
-                info.TopMost = true;
-                info.Text = "Informacja";
-                info.ClientSize = new Size(320, 70);
-                info.Controls.Add(new Label { Text = Convert.ToString(message), Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
-                Timer timer = new Timer { Interval = 3000 };
-                timer.Tick += (s, e) => { timer.Stop(); info.Close(); };
-                timer.Start();
-                Application.Run(info);
-                timer.Dispose();
-            }
+            FormCollection forms = Application.OpenForms;
+            if (forms.Count > 0)
+                forms[0].BeginInvoke((Action)(() => CreateInfo(message).Show()));
+            else
+                Application.Run(CreateInfo(message));
+        }
+
+        private static Form CreateInfo(object message)
+        {
+            Form info = new Form();
+            info.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            info.StartPosition = FormStartPosition.CenterScreen;
+            info.TopMost = true;
+            info.Text = "Informacja";
+            info.ClientSize = new Size(320, 70);
+            info.Controls.Add(new Label { Text = Convert.ToString(message), Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
+            Timer timer = new Timer { Interval = 3000 };
+            // Odliczanie od pokazania okna; Dispose, bo pod Mono Close okna wyłączonego przez okno
+            // modalne (np. licencji) nie działa.
+            timer.Tick += (s, e) => { timer.Dispose(); info.Dispose(); };
+            info.Shown += (s, e) => timer.Start();
+            return info;
         }
     }
 }

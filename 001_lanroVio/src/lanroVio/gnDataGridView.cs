@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 
 namespace lanroVio
@@ -9,6 +10,34 @@ namespace lanroVio
     /// </summary>
     public class gnDataGridView : DataGridView
     {
+        // Under Mono, entering the new row of a grid bound to a table swaps it for an AddNew item and
+        // loses the current cell and the typed text; here the new row stays and its first edit adds a
+        // table row in front of it.
+        private static readonly bool mono = Type.GetType("Mono.Runtime") != null;
+
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        {
+            if (!mono || !(DataSource is DataTable))
+                base.OnUserAddedRow(e);
+            else
+                // Mono moves the data position, and with it the current cell, to the last data row.
+                CurrentCell = e.Row.Cells[CurrentCellAddress.X];
+        }
+
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            if (mono && e.RowIndex == NewRowIndex && DataSource is DataTable)
+            {
+                DataTable table = (DataTable)DataSource;
+                table.Rows.Add(table.NewRow());
+                CurrentCell = this[e.ColumnIndex, NewRowIndex - 1];
+                BeginEdit(true);
+                e.Cancel = true;
+            }
+            else
+                base.OnCellBeginEdit(e);
+        }
+
         protected override bool ProcessDialogKey(Keys keyData)
         {
             if (keyData == Keys.Return)
