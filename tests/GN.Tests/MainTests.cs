@@ -80,6 +80,29 @@ namespace GN.Tests
         }
 
         [Fact]
+        public void Wtyczki_ObcaBibliotekaNieZatrzymujeMenu()
+        {
+            string[] extra = { "A_obca.dll", "SMSPlugIn2.dll", "Z_obca.dll" };
+            extra = Array.ConvertAll(extra, name => Path.Combine(MyParams.PlugInPath, name));
+            var result = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new System.CodeDom.Compiler.CompilerParameters { OutputAssembly = extra[0] },
+                "namespace SMSPlugIn { public class PlugInInfo { public string AppName() { return \"RENRONEX-OBROT\"; } } }");
+            Assert.Empty(result.Errors);
+            File.Copy(extra[0], extra[2]);
+            File.Copy(Path.Combine(MyParams.PlugInPath, "SMSPlugIn.dll"), extra[1]);
+            try
+            {
+                UI.Call(main, "LoadPlugIns");
+                var items = Control<ToolStripMenuItem>("cmsMenu_ImportWtyczki").DropDownItems.Cast<ToolStripItem>();
+                Assert.Equal(new[] { "SMSPlugIn.dll", "SMSPlugIn2.dll" }, items.Select(x => Path.GetFileName((string)x.Tag)).OrderBy(x => x));
+            }
+            finally
+            {
+                foreach (string file in extra)
+                    File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void ImportCSV_DopisujeWierszeWedlugRegulWklejania()
         {
             string csv = Path.Combine(dir, "lista.csv");
@@ -237,17 +260,18 @@ namespace GN.Tests
             MyParams.TokenSMS = "abcdefghijklmnopqrstuvwxyz";
             texts = UI.Run(() => Click("cmsMenuSend_SendSingle_Click"), f =>
             {
-                UI.Field<TextBox>(f, "tbPhone").Text = "601";
+                UI.Type(UI.Field<TextBox>(f, "tbPhone"), "+48 601 602 603 4");
                 UI.Field<TextBox>(f, "tbMessage").Text = "Przypomnienie";
                 UI.Click(f, "Wyślij");
             }, UI.Answer(DialogResult.OK), f =>
             {
-                UI.Field<TextBox>(f, "tbPhone").Text = "601-602-603";
+                UI.Field<TextBox>(f, "tbPhone").Text = "";
+                UI.Type(UI.Field<TextBox>(f, "tbPhone"), "+48601602603");
                 UI.Field<TextBox>(f, "tbSender").Text = "Firma";
                 UI.Click(f, "Wyślij");
             });
-            Assert.Contains("numer telefonu", texts[1]);
-            Assert.Equal("601602603\tFirma\tPrzypomnienie", File.ReadAllLines(outbox).Single());
+            Assert.Contains("od 9 do 11 cyfr", texts[1]);
+            Assert.Equal("48601602603\tFirma\tPrzypomnienie", File.ReadAllLines(outbox).Single());
         }
 
         [Fact]

@@ -145,8 +145,8 @@ namespace GN.Tests
             Assert.Equal(new[] { "a", "b" }, store.GetSysVarsTextList("MOD", "Lista", cs).OrderBy(x => x));
 
             store.SetUsersVarsInt("MOD", "jan", "GrupaDluzszaNiz16Znakow", "Par", cs, 12);
-            Assert.Equal(12, store.GetUsersVarsInt("MOD", "jan", "GrupaDluzszaNiz1", "Par", cs, 0));
-            Assert.Equal(-1, store.GetUsersVarsInt("MOD", "anna", "GrupaDluzszaNiz1", "Par", cs, -1));
+            Assert.Equal(12, store.GetUsersVarsInt("MOD", "jan", "GrupaDluzszaNiz16Znakow", "Par", cs, 0));
+            Assert.Equal(-1, store.GetUsersVarsInt("MOD", "anna", "GrupaDluzszaNiz16Znakow", "Par", cs, -1));
         }
     }
 }

@@ -79,8 +79,14 @@ namespace GN.Tests
                     UI.Click(f, "Zapisz");
                 }, f =>
                 {
-                    licence = UI.Field<TextBox>(f, "tbdbSID").Text + "|" + UI.Field<TextBox>(f, "tbPlugInName").Text;
-                    UI.Field<TextBox>(f, "tbActivationNumber").Text = "0000-1111";
+                    // kopiowanie do schowka także przy błędnym numerze aktywacji
+                    TextBox number = UI.Field<TextBox>(f, "tbActivationNumber");
+                    number.Text = "0000-1111";
+                    number.Focus();
+                    UI.MouseClick(UI.Field<Button>(f, "btnCopy"));
+                    licence = Clipboard.GetText();
+                    UI.MouseClick(UI.Field<Button>(f, "btnCopyPlugInName"));
+                    licence += "|" + Clipboard.GetText();
                     UI.Click(f, "Zapisz");
                     Assert.True(f.Visible);
                     UI.Click(f, "Zakończ");

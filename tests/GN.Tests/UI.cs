@@ -108,6 +108,32 @@ namespace GN.Tests
         }
 
         /// <summary>
+        /// Komunikat okna wysłany do kontrolki tak, jak przychodzi od serwera X.
+        /// </summary>
+        static void Send(Control c, int msg, int wParam, int lParam)
+        {
+            typeof(Control).GetMethod("WndProc", All).Invoke(c, new object[] { Message.Create(c.Handle, msg, (IntPtr)wParam, (IntPtr)lParam) });
+        }
+
+        /// <summary>
+        /// Kliknięcie myszą: fokus przechodzi na kontrolkę (z walidacją poprzedniej), potem klik.
+        /// </summary>
+        public static void MouseClick(Control c)
+        {
+            Send(c, 0x201, 1, 5 | 5 << 16);
+            Send(c, 0x202, 0, 5 | 5 << 16);
+        }
+
+        /// <summary>
+        /// Pisanie z klawiatury: znak po znaku, z ograniczeniami pola.
+        /// </summary>
+        public static void Type(Control c, string text)
+        {
+            foreach (char ch in text)
+                Send(c, 0x102, ch, 0);
+        }
+
+        /// <summary>
         /// Telefony w wierszach siatki F_Main, które widzi użytkownik; wiersz nowy jest jeden i ostatni.
         /// </summary>
         public static string[] GridPhones(Form main)

@@ -300,24 +300,24 @@ namespace GN_PowiadomieniaSMS
                     System.Reflection.MethodInfo methInfo = classInfoOnly.GetMethod("AppName");
                     //sprawdź, czy klasa posiada taką metodę
                     if (methInfo == null)
-                        return;
+                        continue;
 
                     //wywołaj metodę klasy PlugInInfo zdefiniowaną bezparametrowo, zwracającą string(w tym przypadku nazwę naszego programu)
                     object classInstance = Activator.CreateInstance(classInfoOnly);
                     // A plug-in whose AppName differs, ignoring case, from this module's name is
                     // not listed.
                     if (Convert.ToString(methInfo.Invoke(classInstance, null)).ToUpper() != CommonInfo.ModuleName.ToUpper())
-                        return;
+                        continue;
 
                     methInfo = classInfoOnly.GetMethod("PlugInDescr");
                     if (methInfo == null)
-                        return;
+                        continue;
                     classInstance = Activator.CreateInstance(classInfoOnly);
                     string _menuText = Convert.ToString(methInfo.Invoke(classInstance, null));
 
                     methInfo = classInfoOnly.GetMethod("PlugInReg");
                     if (methInfo == null)
-                        return;
+                        continue;
                     classInstance = Activator.CreateInstance(classInfoOnly);
                     string _regPath = Convert.ToString(methInfo.Invoke(classInstance, null));
 

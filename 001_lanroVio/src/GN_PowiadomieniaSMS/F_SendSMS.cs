@@ -22,7 +22,6 @@ namespace GN_PowiadomieniaSMS
             MinimizeBox = MaximizeBox = false;
             ClientSize = new Size(420, 220);
             tbPhone.SetBounds(90, 12, 150, 21);
-            tbPhone.MaxLength = 11;
             tbSender.SetBounds(90, 42, 150, 21);
             tbSender.Text = MyParams.SenderName;
             tbMessage.SetBounds(90, 72, 318, 100);
@@ -46,9 +45,9 @@ namespace GN_PowiadomieniaSMS
 
         private void SendIt()
         {
-            if (Phone.Length < 9)
+            if (Phone.Length < 9 || Phone.Length > 11)
             {
-                MsgBox.Show("Podaj prawidłowy numer telefonu (co najmniej 9 cyfr)", "Uwaga");
+                MsgBox.Show("Podaj prawidłowy numer telefonu (od 9 do 11 cyfr)", "Uwaga");
                 return;
             }
             if (Messsage.Trim().Length == 0)

@@ -283,7 +283,8 @@ namespace lanroVio
                 SqlCommand comm = new SqlCommand(sql, conn);
                 comm.Parameters.AddWithValue("@NazwaMod", NazwaMod ?? string.Empty);
                 comm.Parameters.AddWithValue("@LoginName", LoginName ?? string.Empty);
-                comm.Parameters.AddWithValue("@NazwaGrupy", NazwaGrupy ?? string.Empty);
+                // The group is cut to 16 characters, as SetUsersVarsText stores it.
+                comm.Parameters.AddWithValue("@NazwaGrupy", NazwaGrupy.Left(16));
                 comm.Parameters.AddWithValue("@NazwaPar", NazwaPar ?? string.Empty);
                 object ret = comm.ExecuteScalar();
                 returnValue = ret == null ? defValue : (string)ret;

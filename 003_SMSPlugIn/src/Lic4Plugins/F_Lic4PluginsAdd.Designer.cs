@@ -113,6 +113,7 @@ namespace Lic4Plugins
             // 
             // btnCopy
             // 
+            this.btnCopy.CausesValidation = false;
             this.btnCopy.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.btnCopy.Image = ((System.Drawing.Image)(resources.GetObject("btnCopy.Image")));
             this.btnCopy.Location = new System.Drawing.Point(496, 48);
@@ -154,6 +155,7 @@ namespace Lic4Plugins
             // 
             // btnCopyPlugInName
             // 
+            this.btnCopyPlugInName.CausesValidation = false;
             this.btnCopyPlugInName.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.btnCopyPlugInName.Image = ((System.Drawing.Image)(resources.GetObject("btnCopyPlugInName.Image")));
             this.btnCopyPlugInName.Location = new System.Drawing.Point(496, 113);
