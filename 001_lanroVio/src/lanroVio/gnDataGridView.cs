@@ -15,9 +15,14 @@ namespace lanroVio
         // table row in front of it.
         private static readonly bool mono = Type.GetType("Mono.Runtime") != null;
 
+        private DataTable MonoTable
+        {
+            get { return mono ? DataSource as DataTable : null; }
+        }
+
         protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
         {
-            if (!mono || !(DataSource is DataTable))
+            if (MonoTable == null)
                 base.OnUserAddedRow(e);
             else
                 // Mono moves the data position, and with it the current cell, to the last data row.
@@ -26,9 +31,9 @@ namespace lanroVio
 
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
-            if (mono && e.RowIndex == NewRowIndex && DataSource is DataTable)
+            DataTable table = MonoTable;
+            if (table != null && e.RowIndex == NewRowIndex)
             {
-                DataTable table = (DataTable)DataSource;
                 table.Rows.Add(table.NewRow());
                 CurrentCell = this[e.ColumnIndex, NewRowIndex - 1];
                 BeginEdit(true);
