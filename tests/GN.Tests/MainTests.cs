@@ -138,6 +138,10 @@ namespace GN.Tests
         public void WklejZArkusza_WierszePoTabulatorach()
         {
             AddRow("500500500", "Stary");
+            // komórka siatki w trakcie edycji, jak po wpisaniu kontaktu
+            DataGridView grid = Control<DataGridView>("dgMain");
+            grid.CurrentCell = grid.Rows[0].Cells["dgcNazwiskoImie"];
+            grid.BeginEdit(true);
             Clipboard.SetText("601602603\tJan\t2026-01-05\tFV/2\t7\r\n605606607\tAnna\r\n");
             var texts = UI.Run(() => Click("cmsMenu_PasteFromExcel_Click"), UI.Answer(DialogResult.Yes));
             Assert.Contains("skasować istniejące", texts[0]);
@@ -157,6 +161,13 @@ namespace GN.Tests
             grid.CurrentCell = grid.Rows[0].Cells["dgcNazwiskoImie"];
             Assert.Equal(new[] { "601" }, UI.GridPhones(main));
             Assert.Equal("601", Table.Rows.Cast<DataRow>().Single()["Telefon"]);
+            // wiersz nowy opuszczony bez wpisu nie zostaje na liście
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["dgcNazwiskoImie"];
+            grid.BeginEdit(true);
+            grid.CurrentCell = grid.Rows[0].Cells["dgcTelefon"];
+            Application.DoEvents();
+            Assert.Equal(new[] { "601" }, UI.GridPhones(main));
+            Assert.Equal(1, Table.Rows.Count);
 
             Func<string, char, bool> press = (column, key) =>
             {

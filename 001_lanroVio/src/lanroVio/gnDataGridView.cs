@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace lanroVio
@@ -15,9 +16,31 @@ namespace lanroVio
         // table row in front of it.
         private static readonly bool mono = Type.GetType("Mono.Runtime") != null;
 
+        // The table row added by that first edit, until the user leaves it.
+        private DataRow addedRow;
+
         private DataTable MonoTable
         {
             get { return mono ? DataSource as DataTable : null; }
+        }
+
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            DataTable table = MonoTable;
+            if (table != null)
+            {
+                // Mono loses rows of a table cleared or filled while a cell is edited, so the edit
+                // ends first.
+                table.TableClearing += (s, a) => EndEditBeforeChange(table);
+                table.RowChanging += (s, a) => { if (a.Action == DataRowAction.Add) EndEditBeforeChange(table); };
+            }
+            base.OnDataSourceChanged(e);
+        }
+
+        private void EndEditBeforeChange(DataTable table)
+        {
+            if (DataSource == table && IsCurrentCellInEditMode)
+                EndEdit();
         }
 
         protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
@@ -34,13 +57,33 @@ namespace lanroVio
             DataTable table = MonoTable;
             if (table != null && e.RowIndex == NewRowIndex)
             {
-                table.Rows.Add(table.NewRow());
+                addedRow = table.NewRow();
+                table.Rows.Add(addedRow);
                 CurrentCell = this[e.ColumnIndex, NewRowIndex - 1];
                 BeginEdit(true);
                 e.Cancel = true;
             }
             else
                 base.OnCellBeginEdit(e);
+        }
+
+        protected override void OnRowLeave(DataGridViewCellEventArgs e)
+        {
+            base.OnRowLeave(e);
+            // As the new row of .NET: the added row, once left with no value set, is dropped.
+            DataRow row = addedRow;
+            DataRowView view = Rows[e.RowIndex].DataBoundItem as DataRowView;
+            if (row != null && view != null && view.Row == row)
+            {
+                addedRow = null;
+                BeginInvoke((Action)(() =>
+                {
+                    object[] defaults = row.Table.NewRow().ItemArray;
+                    if (row.RowState == DataRowState.Added
+                        && row.ItemArray.Select((v, i) => "".Equals(v) || v.Equals(defaults[i])).All(b => b))
+                        row.Table.Rows.Remove(row);
+                }));
+            }
         }
 
         protected override bool ProcessDialogKey(Keys keyData)
