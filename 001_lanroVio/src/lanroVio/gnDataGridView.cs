@@ -78,9 +78,8 @@ namespace lanroVio
                 addedRow = null;
                 BeginInvoke((Action)(() =>
                 {
-                    object[] defaults = row.Table.NewRow().ItemArray;
                     if (row.RowState == DataRowState.Added
-                        && row.ItemArray.Select((v, i) => "".Equals(v) || v.Equals(defaults[i])).All(b => b))
+                        && row.ItemArray.Select((v, i) => "".Equals(v) || v.Equals(row.Table.Columns[i].DefaultValue)).All(b => b))
                         row.Table.Rows.Remove(row);
                 }));
             }
