@@ -87,9 +87,16 @@ namespace TalnoNor
 		  PingOptions pingOptions = new PingOptions(); 
 		  // A reply within 1000 ms counts as a working internet connection; only then is the
 		  // remote list opened.
-		  PingReply reply = ping.Send(host, timeout, buffer, pingOptions); 
+		  // Without any network Send throws instead of returning a status (SocketException under Mono).
+		  IPStatus status;
+		  try
+		    { status = ping.Send(host, timeout, buffer, pingOptions).Status; }
+		  catch (Exception ex) when (ex is PingException || ex is System.Net.Sockets.SocketException)
+		    { status = IPStatus.Unknown; }
+		  finally
+		    { ping.Dispose(); }
 
-		  if (reply.Status == IPStatus.Success) 
+		  if (status == IPStatus.Success) 
 		    {
 		    using (F_RemoteFileList F_RemFileList = new F_RemoteFileList(_plugInPath, lanroVio.CommonInfo.ModuleName))
 			 {

@@ -355,6 +355,7 @@ namespace TalnoNor
 			// Whatever the dialog returns replaces the current filter, including after the dialog
 			// is closed without confirming.
 			bs.Filter = f_FilterBuilderForm.GetFiter();
+			f_FilterBuilderForm.Dispose();
 		}
 
 		private void SaveData()
@@ -364,7 +365,15 @@ namespace TalnoNor
 			if (Validate())
 			{
 				bs.EndEdit();
-				da.Update(dt);
+				try
+				{
+					da.Update(dt);
+				}
+				catch (System.Data.SqlClient.SqlException ex)
+				{
+					// As in AddEdit: the error is shown and the reload below restores the table.
+					CommonInfo.SQLErrorHandlerMsg(ex);
+				}
 			}
 			LoadData(-1);
 		}

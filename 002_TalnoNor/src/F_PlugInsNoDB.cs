@@ -130,7 +130,21 @@ namespace TalnoNor
             byte[] buffer = new byte[32];
             int timeout = 1000;
             PingOptions options = new PingOptions();
-            if ( ping.Send(pingHost, timeout, buffer, options).Status == IPStatus.Success )
+            IPStatus status;
+            try
+            {
+                status = ping.Send(pingHost, timeout, buffer, options).Status;
+            }
+            catch ( Exception ex ) when ( ex is PingException || ex is System.Net.Sockets.SocketException )
+            {
+                // Bez sieci Send zgłasza wyjątek zamiast zwrócić status (pod Mono SocketException)
+                status = IPStatus.Unknown;
+            }
+            finally
+            {
+                ping.Dispose();
+            }
+            if ( status == IPStatus.Success )
             {
                 using ( F_RemoteFileList _fVlist = new F_RemoteFileList(_plugInPath, _moduleName) )
                 {

@@ -160,21 +160,8 @@ namespace TalnoNor
                 // Sprawdzenie czy plik lokalnie jest
                 if ( File.Exists(tmpPath) )
                 {
-                    // Zapytanie czy kasować
-                    if ( MessageBox.Show("Taki plik już był wgrany, czy nadpisać?", "Uwaga", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes )
-                    {
-                        // Kasowanie pliku
-                        try
-                        {
-                            File.Delete(tmpPath);
-                        }
-                        catch ( Exception e )
-                        {
-                            MessageBox.Show("Problem z usunięciem: \n" + e.Message, "Uwaga");
-                            return;
-                        }
-                    }
-                    else
+                    // Zapytanie czy nadpisać (stary plik jest kasowany dopiero po pobraniu nowego)
+                    if ( MessageBox.Show("Taki plik już był wgrany, czy nadpisać?", "Uwaga", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes )
                     {
                         return;
                     }
@@ -204,11 +191,14 @@ namespace TalnoNor
 
                         if ( remoteStream != null )
                         {
-                            // Kopiowanie do pliku
-                            using ( FileStream fs = new FileStream(tmpPath, FileMode.Create, FileAccess.Write) )
+                            // Kopiowanie do pliku obok, dopiero cały plik zastępuje stary
+                            using ( FileStream fs = new FileStream(tmpPath + ".tmp", FileMode.Create, FileAccess.Write) )
                             {
                                 remoteStream.CopyTo(fs);
                             }
+                            // Kasowanie pliku
+                            File.Delete(tmpPath);
+                            File.Move(tmpPath + ".tmp", tmpPath);
                             
                             // Ustawienia i wyjście
                             this.DialogResult = System.Windows.Forms.DialogResult.OK;

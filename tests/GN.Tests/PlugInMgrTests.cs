@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -96,6 +97,17 @@ namespace GN.Tests
                 }, UI.Answer(DialogResult.No), f => UI.Click(f, "Zakończ"));
                 Assert.Contains("czy nadpisać", texts[1]);
                 Assert.Equal(3, Directory.GetFiles(dir, "*.dll").Length);
+
+                // nadpisanie - Tak, ale pobranie się nie udaje: stary plik zostaje
+                byte[] local = File.ReadAllBytes(Path.Combine(dir, "SMSPlugIn.dll"));
+                texts = UI.Run(() => UI.Click(form, "Pobierz plik"), f =>
+                {
+                    File.Delete(Path.Combine(remote, Module, "SMSPlugIn.dll"));
+                    ((BindingSource)UI.Field<DataGridView>(f, "dgRemoteFileList").DataSource).Position = 1;
+                    UI.Click(f, "Wybierz");
+                }, UI.Answer(DialogResult.Yes), UI.Answer(DialogResult.OK), f => UI.Click(f, "Zakończ"));
+                Assert.Contains("Problem z wgraniem", texts[2]);
+                Assert.Equal(local, File.ReadAllBytes(Path.Combine(dir, "SMSPlugIn.dll")));
             }
         }
 
@@ -105,6 +117,16 @@ namespace GN.Tests
             UI.Show(form);
             var texts = UI.Run(() => UI.Click(form, "Pobierz plik"), UI.Answer(DialogResult.OK), f => UI.Click(f, "Zakończ"));
             Assert.Contains("Błąd: http://127.0.0.1:8733/PlugInSVC", texts[0]);
+
+            // bez sieci nazwa celu pingu się nie rozwiązuje
+            SettingsBase settings = (SettingsBase)typeof(F_PlugInsNoDB).Assembly.GetType("TalnoNor.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["PingHost"] = "brak-sieci.invalid";
+            try
+            {
+                texts = UI.Run(() => UI.Click(form, "Pobierz plik"), UI.Answer(DialogResult.OK));
+                Assert.Contains("Nie nawiązano połączenia z internetem", texts[0]);
+            }
+            finally { settings["PingHost"] = "127.0.0.1"; }
         }
     }
 }
