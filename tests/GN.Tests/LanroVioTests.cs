@@ -28,6 +28,23 @@ namespace GN.Tests
         }
 
         [Fact]
+        public void Siatka_EnterWOstatniejKomorceBezWierszaNowego_ZostajeWWierszu()
+        {
+            using (Form form = new Form())
+            {
+                gnDataGridView grid = new gnDataGridView { AllowUserToAddRows = false };
+                grid.Columns.Add("A", "A");
+                grid.Columns.Add("B", "B");
+                grid.Rows.Add("1", "2");
+                form.Controls.Add(grid);
+                UI.Show(form);
+                grid.CurrentCell = grid[1, 0];
+                Assert.True((bool)UI.Call(grid, "ProcessDialogKey", Keys.Return));
+                Assert.Equal(grid[0, 0], grid.CurrentCell);
+            }
+        }
+
+        [Fact]
         public void FiltrBudowany_WartoscCytowanaBezpiecznie_AnulowanieBezFiltra()
         {
             DataTable dt = new DataTable();

@@ -283,6 +283,16 @@ namespace GN.Tests
             });
             Assert.Contains("od 9 do 11 cyfr", texts[1]);
             Assert.Equal("48601602603\tFirma\tPrzypomnienie", File.ReadAllLines(outbox).Single());
+
+            // bramka nieosiągalna: komunikat zamiast awarii okna
+            Environment.SetEnvironmentVariable("SMSAPI_OUTBOX", Path.Combine(dir, "brak", "outbox.txt"));
+            texts = UI.Run(() => Click("cmsMenuSend_SendSingle_Click"), f =>
+            {
+                UI.Type(UI.Field<TextBox>(f, "tbPhone"), "601602603");
+                UI.Field<TextBox>(f, "tbMessage").Text = "Przypomnienie";
+                UI.Click(f, "Wyślij");
+            }, UI.Answer(DialogResult.OK));
+            Assert.Contains("Błąd wysyłania", texts[1]);
         }
 
         [Fact]

@@ -289,8 +289,16 @@ namespace GN_PowiadomieniaSMS
             string[] plugInFiles = Directory.GetFiles(MyParams.PlugInPath, "*.dll", SearchOption.TopDirectoryOnly);
             for (int i = 0; i < plugInFiles.Length; i++)
             {
-                //załaduj moduł do pamięci 
-                System.Reflection.Assembly reflDLL = System.Reflection.Assembly.Load(File.ReadAllBytes(plugInFiles[i]));
+                //załaduj moduł do pamięci (biblioteka natywna lub uszkodzona jest pomijana)
+                System.Reflection.Assembly reflDLL;
+                try
+                {
+                    reflDLL = System.Reflection.Assembly.Load(File.ReadAllBytes(plugInFiles[i]));
+                }
+                catch (BadImageFormatException)
+                {
+                    continue;
+                }
                 //zdefiniuj zmienną pomocniczą dla zadań, które chcemy wykonać na cały klasa(NIE dotyczą konkretnej instancji)
                 Type classInfoOnly = reflDLL.GetType("SMSPlugIn.PlugInInfo");
 
@@ -666,13 +674,20 @@ namespace GN_PowiadomieniaSMS
                 {
                     client = new ClientOAuth(MyParams.TokenSMS);
 
-                    new SMSFactory(client)
-                        .ActionSend()
-                        .SetPartner("YOUR_PARTNER_ID")
-                        .SetText(dlg.Messsage)
-                        .SetTo(dlg.Phone)
-                        .SetSender(dlg.Sender)
-                        .Execute();
+                    try
+                    {
+                        new SMSFactory(client)
+                            .ActionSend()
+                            .SetPartner("YOUR_PARTNER_ID")
+                            .SetText(dlg.Messsage)
+                            .SetTo(dlg.Phone)
+                            .SetSender(dlg.Sender)
+                            .Execute();
+                    }
+                    catch (Exception ex)
+                    {
+                        MsgBox.Show("Błąd wysyłania: " + ex.Message);
+                    }
                 }
         }
 
@@ -889,8 +904,9 @@ namespace GN_PowiadomieniaSMS
                 return;
             }
 
-            // Stops typing at the Telefon MaxLength of 11 characters.
-            if((sender as TextBox).TextLength >= dt.Columns["Telefon"].MaxLength)
+            // Stops typing at the Telefon MaxLength of 11 characters; Backspace and typing over a
+            // selection still work.
+            if(!char.IsControl(e.KeyChar) && (sender as TextBox).TextLength - (sender as TextBox).SelectionLength >= dt.Columns["Telefon"].MaxLength)
                 e.Handled = true;
         }
 
@@ -905,8 +921,8 @@ namespace GN_PowiadomieniaSMS
             if (e.KeyChar == key && (sender as TextBox).Text.IndexOf(key) > -1)
                 e.Handled = true;
 
-            // Caps typed input at 12 characters.
-            if ((sender as TextBox).TextLength >= 12)
+            // Caps typed input at 12 characters; Backspace and typing over a selection still work.
+            if (!char.IsControl(e.KeyChar) && (sender as TextBox).TextLength - (sender as TextBox).SelectionLength >= 12)
                 e.Handled = true;
         }
 

@@ -46,9 +46,10 @@ namespace lanroVio
         protected override void OnMouseDown(MouseEventArgs mevent)
         {
             // With the default width of 20 on a 100-pixel button, presses at x 80 to 99 open the
-            // menu. Base handling is skipped there, so no click follows.
+            // menu. Base handling is skipped there, so no click follows. A menu with no items is
+            // not drawn (OnPaint), so the whole face then acts as a normal button.
             Rectangle splitButtonRect = new Rectangle(this.Width - SplitWidth, 0, this.SplitWidth, this.Height);
-            if ((Menu != null) && (mevent.Button == System.Windows.Forms.MouseButtons.Left)
+            if ((Menu != null) && (Menu.Items.Count > 0) && (mevent.Button == System.Windows.Forms.MouseButtons.Left)
                 && (splitButtonRect.Contains(mevent.Location)))
             {
                 Menu.Show(this, 0, this.Height);

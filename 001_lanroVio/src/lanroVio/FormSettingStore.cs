@@ -164,16 +164,19 @@ namespace lanroVio
                 // When both a module row and a shared row match, ExecuteScalar takes the first row
                 // returned, and no order is given.
                 string sql = "select VAR_ValueI from toolSysVars WHERE (NazwaMod = @NazwaMod OR NazwaMod='') AND VAR_Group=@NazwaGrupy AND VAR_Name = @NazwaPar";
-                SqlConnection conn = new SqlConnection(sqlConnStr);
-                conn.Open();
-                SqlCommand comm = new SqlCommand(sql, conn);
-                // A null parameter value would be rejected as not supplied, so null names are sent
-                // as empty strings.
-                comm.Parameters.AddWithValue("@NazwaMod", NazwaMod ?? string.Empty);
-                comm.Parameters.AddWithValue("@NazwaGrupy", NazwaGrupy ?? string.Empty);
-                comm.Parameters.AddWithValue("@NazwaPar", NazwaPar ?? string.Empty);
-                returnValue = (int?)comm.ExecuteScalar();
-                conn.Close();
+                // using closes the connection also when the cast below throws
+                using (SqlConnection conn = new SqlConnection(sqlConnStr))
+                {
+                    conn.Open();
+                    SqlCommand comm = new SqlCommand(sql, conn);
+                    // A null parameter value would be rejected as not supplied, so null names are
+                    // sent as empty strings.
+                    comm.Parameters.AddWithValue("@NazwaMod", NazwaMod ?? string.Empty);
+                    comm.Parameters.AddWithValue("@NazwaGrupy", NazwaGrupy ?? string.Empty);
+                    comm.Parameters.AddWithValue("@NazwaPar", NazwaPar ?? string.Empty);
+                    returnValue = (int?)comm.ExecuteScalar();
+                    conn.Close();
+                }
             }
             catch
             {
@@ -194,17 +197,19 @@ namespace lanroVio
             try
             {
                 string sql = "select VAR_ValueT from toolSysVars WHERE (NazwaMod = @NazwaMod OR NazwaMod='') AND VAR_Group=@NazwaGrupy AND VAR_Name = @NazwaPar";
-                SqlConnection conn = new SqlConnection(sqlConnStr);
-                conn.Open();
-                SqlCommand comm = new SqlCommand(sql, conn);
-                comm.Parameters.AddWithValue("@NazwaMod", NazwaMod ?? string.Empty);
-                comm.Parameters.AddWithValue("@NazwaGrupy", NazwaGrupy ?? string.Empty);
-                comm.Parameters.AddWithValue("@NazwaPar", NazwaPar ?? string.Empty);
-                object ret = comm.ExecuteScalar();
-                // A NULL column arrives as DBNull, and its cast to string throws. returnValue then
-                // keeps defValue through the catch.
-                returnValue = ret == null ? defValue : (string)ret;
-                conn.Close();
+                using (SqlConnection conn = new SqlConnection(sqlConnStr))
+                {
+                    conn.Open();
+                    SqlCommand comm = new SqlCommand(sql, conn);
+                    comm.Parameters.AddWithValue("@NazwaMod", NazwaMod ?? string.Empty);
+                    comm.Parameters.AddWithValue("@NazwaGrupy", NazwaGrupy ?? string.Empty);
+                    comm.Parameters.AddWithValue("@NazwaPar", NazwaPar ?? string.Empty);
+                    object ret = comm.ExecuteScalar();
+                    // A NULL column arrives as DBNull, and its cast to string throws. returnValue
+                    // then keeps defValue through the catch, and using closes the connection.
+                    returnValue = ret == null ? defValue : (string)ret;
+                    conn.Close();
+                }
             }
             catch 
             {
@@ -278,17 +283,19 @@ namespace lanroVio
             {
                 // Only an exact module match counts here. User variables have no shared rows.
                 string sql = "select VAR_Value from toolSysUsersVars WHERE NazwaMod = @NazwaMod AND LoginUzytk=@LoginName AND VAR_Group=@NazwaGrupy AND VAR_Name = @NazwaPar";
-                SqlConnection conn = new SqlConnection(sqlConnStr);
-                conn.Open();
-                SqlCommand comm = new SqlCommand(sql, conn);
-                comm.Parameters.AddWithValue("@NazwaMod", NazwaMod ?? string.Empty);
-                comm.Parameters.AddWithValue("@LoginName", LoginName ?? string.Empty);
-                // The group is cut to 16 characters, as SetUsersVarsText stores it.
-                comm.Parameters.AddWithValue("@NazwaGrupy", NazwaGrupy.Left(16));
-                comm.Parameters.AddWithValue("@NazwaPar", NazwaPar ?? string.Empty);
-                object ret = comm.ExecuteScalar();
-                returnValue = ret == null ? defValue : (string)ret;
-                conn.Close();
+                using (SqlConnection conn = new SqlConnection(sqlConnStr))
+                {
+                    conn.Open();
+                    SqlCommand comm = new SqlCommand(sql, conn);
+                    comm.Parameters.AddWithValue("@NazwaMod", NazwaMod ?? string.Empty);
+                    comm.Parameters.AddWithValue("@LoginName", LoginName ?? string.Empty);
+                    // The group is cut to 16 characters, as SetUsersVarsText stores it.
+                    comm.Parameters.AddWithValue("@NazwaGrupy", NazwaGrupy.Left(16));
+                    comm.Parameters.AddWithValue("@NazwaPar", NazwaPar ?? string.Empty);
+                    object ret = comm.ExecuteScalar();
+                    returnValue = ret == null ? defValue : (string)ret;
+                    conn.Close();
+                }
             }
             catch
             {

@@ -97,12 +97,12 @@ namespace lanroVio
                     do
                     {
                         // Past the last column the search wraps to column 0. The row advances only
-                        // when the current cell has no error text, so an invalid cell keeps Enter
-                        // on its own row.
+                        // when the current cell has no error text and a next row exists, so an
+                        // invalid cell or the last row (no new row) keeps Enter on its own row.
                         if (newColumn == Columns.Count - 1)
                         {
                             newColumn = -1;
-                            if (CurrentCell.ErrorText.Equals(""))
+                            if (CurrentCell.ErrorText.Equals("") && newRow < RowCount - 1)
                             {
                                 newRow++;
                             }
@@ -134,7 +134,7 @@ namespace lanroVio
                             if (newColumn == Columns.Count - 1)
                             {
                                 newColumn = -1;
-                                if (CurrentCell.ErrorText.Equals(""))
+                                if (CurrentCell.ErrorText.Equals("") && newRow < RowCount - 1)
                                 {
                                     newRow++;
                                 }
