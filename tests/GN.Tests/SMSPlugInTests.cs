@@ -43,13 +43,14 @@ namespace GN.Tests
         }
 
         /// <summary>
-        /// Upomnienia ze stycznia 2026, nazwane adresem.
+        /// Upomnienia od 10 do 31 stycznia 2026, nazwane adresem; pole daty początku niesie porę
+        /// dnia, a upomnienie z 10 stycznia (bez pory) należy do zakresu.
         /// </summary>
         static Action<Form> Export()
         {
             return f =>
             {
-                UI.Field<DateTimePicker>(f, "dtpOd").Value = new DateTime(2026, 1, 1);
+                UI.Field<DateTimePicker>(f, "dtpOd").Value = new DateTime(2026, 1, 10, 14, 30, 0);
                 UI.Field<DateTimePicker>(f, "dtpDo").Value = new DateTime(2026, 1, 31);
                 UI.Field<RadioButton>(f, "rbUpomnienia").Checked = true;
                 UI.Field<RadioButton>(f, "rbAdres").Checked = true;

@@ -74,10 +74,10 @@ namespace GN_PowiadomieniaSMS
             }
         }
         /// <summary>
-        /// This method matches the Kwota name, the same name given to the string element, so a zero
-        /// amount omits the element.
+        /// The serializer matches ShouldSerialize by property name, so this method is named after
+        /// SaldoPoczAsString, which writes the Kwota element; a zero amount omits the element.
         /// </summary>
-        public bool ShouldSerializeKwota()
+        public bool ShouldSerializeSaldoPoczAsString()
         {
             return this.Kwota != Decimal.Zero;
         }

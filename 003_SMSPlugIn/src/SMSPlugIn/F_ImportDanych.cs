@@ -123,9 +123,9 @@ ORDER BY w.Data";
                             // "U" selects reminders and "W" selects payment demands; this must
                             // match the codes stored in the Typ column.
                             sqlComm.Parameters.AddWithValue("@Typ", rbUpomnienia.Checked ? "U" : "W");
-                            // BETWEEN includes both ends, so the whole range depends on the time
-                            // part of each picker value.
-                            sqlComm.Parameters.AddWithValue("@DataOd", (DateTime)dtpOd.Value);
+                            // BETWEEN includes both ends. The start is taken from midnight, so the
+                            // whole start day counts whatever time of day the picker carries.
+                            sqlComm.Parameters.AddWithValue("@DataOd", ((DateTime)dtpOd.Value).Date);
                             sqlComm.Parameters.AddWithValue("@DataDo", (DateTime)dtpDo.Value);
                             sqlComm.CommandTimeout = 300;
                             conn.Open();

@@ -27,6 +27,7 @@ namespace lanroVio
                 Application.DoEvents();
                 System.Data.Sql.SqlDataSourceEnumerator dc = System.Data.Sql.SqlDataSourceEnumerator.Instance; 
                 System.Data.DataTable dt = dc.GetDataSources();
+                cbServerList.Items.Clear();
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     // A default instance has a DBNull InstanceName, so only a string value gets

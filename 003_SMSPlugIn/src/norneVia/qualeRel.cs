@@ -49,7 +49,7 @@ namespace norneVia
 
         [Description("Zaznacza cały tekst w kontrolce przy wejściu")]
         [Category("sybeVo Extension")]
-        [DefaultValue(typeof(Color), "InfoText")]
+        [DefaultValue(typeof(Boolean), "false")]
         public Boolean AutoSelectText
         {
             get { return (_autoSelectText); }
@@ -164,8 +164,8 @@ namespace norneVia
             {
                 BackColor = _backColor;
                 ForeColor = _foreColor;
-                base.OnLostFocus(e);
             }
+            base.OnLostFocus(e);
         }
 
         protected override void OnReadOnlyChanged(EventArgs e)
