@@ -192,13 +192,14 @@ namespace TalnoNor
                         if ( remoteStream != null )
                         {
                             // Kopiowanie do pliku obok, dopiero cały plik zastępuje stary
-                            using ( FileStream fs = new FileStream(tmpPath + ".tmp", FileMode.Create, FileAccess.Write) )
+                            string partPath = tmpPath + ".tmp";
+                            using ( FileStream fs = new FileStream(partPath, FileMode.Create, FileAccess.Write) )
                             {
                                 remoteStream.CopyTo(fs);
                             }
                             // Kasowanie pliku
                             File.Delete(tmpPath);
-                            File.Move(tmpPath + ".tmp", tmpPath);
+                            File.Move(partPath, tmpPath);
                             
                             // Ustawienia i wyjście
                             this.DialogResult = System.Windows.Forms.DialogResult.OK;

@@ -120,13 +120,14 @@ namespace GN.Tests
 
             // bez sieci nazwa celu pingu się nie rozwiązuje
             SettingsBase settings = (SettingsBase)typeof(F_PlugInsNoDB).Assembly.GetType("TalnoNor.Properties.Settings").GetProperty("Default").GetValue(null);
+            object pingHost = settings["PingHost"];
             settings["PingHost"] = "brak-sieci.invalid";
             try
             {
                 texts = UI.Run(() => UI.Click(form, "Pobierz plik"), UI.Answer(DialogResult.OK));
                 Assert.Contains("Nie nawiązano połączenia z internetem", texts[0]);
             }
-            finally { settings["PingHost"] = "127.0.0.1"; }
+            finally { settings["PingHost"] = pingHost; }
         }
     }
 }
