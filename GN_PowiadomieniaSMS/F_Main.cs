@@ -1045,8 +1045,8 @@ namespace GN_PowiadomieniaSMS
             this.btnFileOpen = new System.Windows.Forms.Button();
             this.btnNew = new System.Windows.Forms.Button();
             this.lblSzablon = new System.Windows.Forms.Label();
-            this.tbPreview = new norneVia.qualeRel();
-            this.tbSzablon = new norneVia.qualeRel();
+            this.tbPreview = new norneVia.gnTextBox();
+            this.tbSzablon = new norneVia.gnTextBox();
             this.imgList = new System.Windows.Forms.ImageList(this.components);
             this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -1725,7 +1725,7 @@ namespace GN_PowiadomieniaSMS
         private System.Windows.Forms.Label lblInfo;
         private System.Windows.Forms.TabPage tabPageSzablon;
         private lanroVio.gnDataGridView dgMain;
-        private norneVia.qualeRel tbSzablon;
+        private norneVia.gnTextBox tbSzablon;
         private System.Windows.Forms.Label lblSzablon;
         private System.Windows.Forms.ContextMenuStrip cmsUstawienia;
         private System.Windows.Forms.ToolStripMenuItem cmsUstawienia_UstawieniaAPI;
@@ -1745,7 +1745,7 @@ namespace GN_PowiadomieniaSMS
         private System.Windows.Forms.ToolStripMenuItem cmPola_Data;
         private System.Windows.Forms.ToolStripMenuItem cmsPola_Faktura;
         private System.Windows.Forms.ToolStripMenuItem cmsPola_Kwota;
-        private norneVia.qualeRel tbPreview;
+        private norneVia.gnTextBox tbPreview;
         private System.Windows.Forms.Label lblPreview;
         private System.Windows.Forms.Label lblLiczbaZnakow;
         private System.Windows.Forms.ContextMenuStrip cmsMenuSend;

@@ -6,11 +6,11 @@ namespace Lic4Plugins
         /// Wymagana zmienna projektanta.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private norneVia.qualeRel tbdbSID;
+        private norneVia.gnTextBox tbdbSID;
         private System.Windows.Forms.Label lblIndentyfikatorInstalacji;
        
         private System.Windows.Forms.Label lblActivationNumber;
-        private norneVia.qualeRel tbActivationNumber;
+        private norneVia.gnTextBox tbActivationNumber;
         private System.Windows.Forms.Button btnExit;
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.ErrorProvider errorProv;
@@ -19,7 +19,7 @@ namespace Lic4Plugins
         private System.Windows.Forms.Button btnCopyPlugInName;
         
         private System.Windows.Forms.Label lblNazwaWtyczki;
-        private norneVia.qualeRel tbPlugInName;
+        private norneVia.gnTextBox tbPlugInName;
         /// <summary>
         /// Wyczyść wszystkie używane zasoby.
         /// </summary>
@@ -49,12 +49,12 @@ namespace Lic4Plugins
             this.btnSave = new System.Windows.Forms.Button();
             this.errorProv = new System.Windows.Forms.ErrorProvider(this.components);
             this.btnCopy = new System.Windows.Forms.Button();
-            this.tbActivationNumber = new norneVia.qualeRel();
-            this.tbdbSID = new norneVia.qualeRel();
+            this.tbActivationNumber = new norneVia.gnTextBox();
+            this.tbdbSID = new norneVia.gnTextBox();
 
             this.btnCopyPlugInName = new System.Windows.Forms.Button();
             this.lblNazwaWtyczki = new System.Windows.Forms.Label();
-            this.tbPlugInName = new norneVia.qualeRel();
+            this.tbPlugInName = new norneVia.gnTextBox();
             ((System.ComponentModel.ISupportInitialize)(this.errorProv)).BeginInit();
             this.SuspendLayout();
             // 

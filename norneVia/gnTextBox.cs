@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace norneVia
 {
-    public class qualeRel : TextBox
+    public class gnTextBox : TextBox
     {
         public enum CharactersAllowed
         {
