@@ -125,8 +125,8 @@ ORDER BY w.Data";
                             sqlComm.Parameters.AddWithValue("@Typ", rbUpomnienia.Checked ? "U" : "W");
                             // BETWEEN includes both ends. The start is taken from midnight, so the
                             // whole start day counts whatever time of day the picker carries.
-                            sqlComm.Parameters.AddWithValue("@DataOd", ((DateTime)dtpOd.Value).Date);
-                            sqlComm.Parameters.AddWithValue("@DataDo", (DateTime)dtpDo.Value);
+                            sqlComm.Parameters.AddWithValue("@DataOd", dtpOd.Value.Date);
+                            sqlComm.Parameters.AddWithValue("@DataDo", dtpDo.Value);
                             sqlComm.CommandTimeout = 300;
                             conn.Open();
                             // dt is a field and is never cleared, so a second save on the same
