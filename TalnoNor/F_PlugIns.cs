@@ -115,57 +115,57 @@ namespace TalnoNor
 				// AddWithKey brings in the key and identity information, so the ID column is
 				// filled in after inserts and Find("ID") can locate rows.
 				da.MissingSchemaAction = MissingSchemaAction.AddWithKey;
-				System.Data.SqlClient.SqlCommand sqlCommand = new System.Data.SqlClient.SqlCommand("DELETE FROM toolSysplugins WHERE ID=@ID", CommonInfo.Conn);
+				System.Data.SqlClient.SqlCommand deleteCommand = new System.Data.SqlClient.SqlCommand("DELETE FROM toolSysplugins WHERE ID=@ID", CommonInfo.Conn);
 				// The trailing SELECT returns SCOPE_IDENTITY() under the name ID, which the
 				// adapter copies into the new row's ID column.
-				System.Data.SqlClient.SqlCommand sqlCommand2 = new System.Data.SqlClient.SqlCommand("INSERT INTO toolSysplugins (NazwaMod,  PlugInName, PlugInDescr, PlugInReg, Aktualizacja, Uzytkownik)\r\n                                                        VALUES (@NazwaMod,  @PlugInName, @PlugInDescr, @PlugInReg, @Aktualizacja, @Uzytkownik);\r\n                                                        SELECT ID=SCOPE_IDENTITY()", CommonInfo.Conn);
+				System.Data.SqlClient.SqlCommand insertCommand = new System.Data.SqlClient.SqlCommand("INSERT INTO toolSysplugins (NazwaMod,  PlugInName, PlugInDescr, PlugInReg, Aktualizacja, Uzytkownik)\r\n                                                        VALUES (@NazwaMod,  @PlugInName, @PlugInDescr, @PlugInReg, @Aktualizacja, @Uzytkownik);\r\n                                                        SELECT ID=SCOPE_IDENTITY()", CommonInfo.Conn);
 				// Only the timestamp and user are updated, which matches AddEdit writing just
 				// these two columns when a plug-in is registered again.
-				System.Data.SqlClient.SqlCommand sqlCommand3 = new System.Data.SqlClient.SqlCommand("UPDATE toolSysplugins SET Aktualizacja=@Aktualizacja, Uzytkownik = @Uzytkownik WHERE ID=@ID", CommonInfo.Conn);
-				string text = "ID";
+				System.Data.SqlClient.SqlCommand updateCommand = new System.Data.SqlClient.SqlCommand("UPDATE toolSysplugins SET Aktualizacja=@Aktualizacja, Uzytkownik = @Uzytkownik WHERE ID=@ID", CommonInfo.Conn);
+				string column = "ID";
 				// Each parameter takes its value from the DataTable column of the same name.
-				sqlCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + text, SqlDbType.Int));
-				sqlCommand.Parameters["@" + text].SourceVersion = DataRowVersion.Current;
-				sqlCommand.Parameters["@" + text].SourceColumn = text;
-				text = "NazwaMod";
-				sqlCommand2.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + text, SqlDbType.NVarChar));
-				sqlCommand2.Parameters["@" + text].SourceVersion = DataRowVersion.Current;
-				sqlCommand2.Parameters["@" + text].SourceColumn = text;
-				text = "PlugInName";
-				sqlCommand2.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + text, SqlDbType.NVarChar));
-				sqlCommand2.Parameters["@" + text].SourceVersion = DataRowVersion.Current;
-				sqlCommand2.Parameters["@" + text].SourceColumn = text;
-				text = "PlugInDescr";
-				sqlCommand2.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + text, SqlDbType.NVarChar));
-				sqlCommand2.Parameters["@" + text].SourceVersion = DataRowVersion.Current;
-				sqlCommand2.Parameters["@" + text].SourceColumn = text;
-				text = "PlugInReg";
-				sqlCommand2.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + text, SqlDbType.VarChar));
-				sqlCommand2.Parameters["@" + text].SourceVersion = DataRowVersion.Current;
-				sqlCommand2.Parameters["@" + text].SourceColumn = text;
-				text = "Aktualizacja";
-				sqlCommand2.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + text, SqlDbType.DateTime));
-				sqlCommand2.Parameters["@" + text].SourceVersion = DataRowVersion.Current;
-				sqlCommand2.Parameters["@" + text].SourceColumn = text;
-				text = "Uzytkownik";
-				sqlCommand2.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + text, SqlDbType.NVarChar));
-				sqlCommand2.Parameters["@" + text].SourceVersion = DataRowVersion.Current;
-				sqlCommand2.Parameters["@" + text].SourceColumn = text;
-				text = "ID";
-				sqlCommand3.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + text, SqlDbType.Int));
-				sqlCommand3.Parameters["@" + text].SourceVersion = DataRowVersion.Current;
-				sqlCommand3.Parameters["@" + text].SourceColumn = text;
-				text = "Aktualizacja";
-				sqlCommand3.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + text, SqlDbType.DateTime));
-				sqlCommand3.Parameters["@" + text].SourceVersion = DataRowVersion.Current;
-				sqlCommand3.Parameters["@" + text].SourceColumn = text;
-				text = "Uzytkownik";
-				sqlCommand3.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + text, SqlDbType.NVarChar));
-				sqlCommand3.Parameters["@" + text].SourceVersion = DataRowVersion.Current;
-				sqlCommand3.Parameters["@" + text].SourceColumn = text;
-				da.DeleteCommand = sqlCommand;
-				da.InsertCommand = sqlCommand2;
-				da.UpdateCommand = sqlCommand3;
+				deleteCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + column, SqlDbType.Int));
+				deleteCommand.Parameters["@" + column].SourceVersion = DataRowVersion.Current;
+				deleteCommand.Parameters["@" + column].SourceColumn = column;
+				column = "NazwaMod";
+				insertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + column, SqlDbType.NVarChar));
+				insertCommand.Parameters["@" + column].SourceVersion = DataRowVersion.Current;
+				insertCommand.Parameters["@" + column].SourceColumn = column;
+				column = "PlugInName";
+				insertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + column, SqlDbType.NVarChar));
+				insertCommand.Parameters["@" + column].SourceVersion = DataRowVersion.Current;
+				insertCommand.Parameters["@" + column].SourceColumn = column;
+				column = "PlugInDescr";
+				insertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + column, SqlDbType.NVarChar));
+				insertCommand.Parameters["@" + column].SourceVersion = DataRowVersion.Current;
+				insertCommand.Parameters["@" + column].SourceColumn = column;
+				column = "PlugInReg";
+				insertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + column, SqlDbType.VarChar));
+				insertCommand.Parameters["@" + column].SourceVersion = DataRowVersion.Current;
+				insertCommand.Parameters["@" + column].SourceColumn = column;
+				column = "Aktualizacja";
+				insertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + column, SqlDbType.DateTime));
+				insertCommand.Parameters["@" + column].SourceVersion = DataRowVersion.Current;
+				insertCommand.Parameters["@" + column].SourceColumn = column;
+				column = "Uzytkownik";
+				insertCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + column, SqlDbType.NVarChar));
+				insertCommand.Parameters["@" + column].SourceVersion = DataRowVersion.Current;
+				insertCommand.Parameters["@" + column].SourceColumn = column;
+				column = "ID";
+				updateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + column, SqlDbType.Int));
+				updateCommand.Parameters["@" + column].SourceVersion = DataRowVersion.Current;
+				updateCommand.Parameters["@" + column].SourceColumn = column;
+				column = "Aktualizacja";
+				updateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + column, SqlDbType.DateTime));
+				updateCommand.Parameters["@" + column].SourceVersion = DataRowVersion.Current;
+				updateCommand.Parameters["@" + column].SourceColumn = column;
+				column = "Uzytkownik";
+				updateCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@" + column, SqlDbType.NVarChar));
+				updateCommand.Parameters["@" + column].SourceVersion = DataRowVersion.Current;
+				updateCommand.Parameters["@" + column].SourceColumn = column;
+				da.DeleteCommand = deleteCommand;
+				da.InsertCommand = insertCommand;
+				da.UpdateCommand = updateCommand;
 				da.Fill(dt);
 				bs.DataSource = dt;
 			}
@@ -177,10 +177,10 @@ namespace TalnoNor
 			bindingNavi.BindingSource = bs;
 			if (ID != -1)
 			{
-				int num = bs.Find("ID", ID);
-				if (num >= 0)
+				int position = bs.Find("ID", ID);
+				if (position >= 0)
 				{
-					bs.Position = num;
+					bs.Position = position;
 				}
 			}
 		}
@@ -191,9 +191,9 @@ namespace TalnoNor
 		/// </summary>
 		private void AddEdit()
 		{
-			int num = -1;
-			string text2 = string.Empty;
-			string text3 = string.Empty;
+			int id = -1;
+			string plugInDescr = string.Empty;
+			string plugInReg = string.Empty;
 			// The folder is <appPath>\Wtyczki\<module name>. It is created if it does not exist,
 			// and a failure ends the method.
 			string path = Path.Combine(_appPath, "Wtyczki", CommonInfo.ModuleName);
@@ -212,7 +212,7 @@ namespace TalnoNor
 				{
 					return;
 				}
-				string text4 = Path.GetFileNameWithoutExtension(f_FileList.FileName);
+				string plugInName = Path.GetFileNameWithoutExtension(f_FileList.FileName);
 				DataRowView dataRowView = null;
 				try
 				{
@@ -236,9 +236,9 @@ namespace TalnoNor
 						return;
 					}
 					object obj = Activator.CreateInstance(type);
-					string text5 = Convert.ToString(method.Invoke(obj, new object[0]));
+					string appName = Convert.ToString(method.Invoke(obj, new object[0]));
 					// This comparison is exact and case-sensitive, unlike the type lookup above.
-					if (text5 != CommonInfo.ModuleName)
+					if (appName != CommonInfo.ModuleName)
 					{
 						MessageBox.Show("To nie jest wtyczka dla modułu " + CommonInfo.ModuleName);
 						return;
@@ -250,7 +250,7 @@ namespace TalnoNor
 						return;
 					}
 					obj = Activator.CreateInstance(type);
-					text2 = Convert.ToString(method.Invoke(obj, new object[0]));
+					plugInDescr = Convert.ToString(method.Invoke(obj, new object[0]));
 					method = type.GetMethod("PlugInReg");
 					if (method == null)
 					{
@@ -258,7 +258,7 @@ namespace TalnoNor
 						return;
 					}
 					obj = Activator.CreateInstance(type);
-					text3 = Convert.ToString(method.Invoke(obj, new object[0]));
+					plugInReg = Convert.ToString(method.Invoke(obj, new object[0]));
 				}
 				catch (Exception ex)
 				{
@@ -269,13 +269,12 @@ namespace TalnoNor
 				// only after all three methods have been found and AppName has matched.
 				try
 				{
-					int num2 = -1;
 					// PlugInName holds the file name without its extension, so the same file
 					// registered again finds its existing row.
-					num2 = bs.Find("PlugInName", Path.GetFileName(text4));
-					if (num2 != -1)
+					int position = bs.Find("PlugInName", Path.GetFileName(plugInName));
+					if (position != -1)
 					{
-						bs.Position = num2;
+						bs.Position = position;
 						dataRowView = (DataRowView)bs.Current;
 					}
 					else
@@ -285,12 +284,12 @@ namespace TalnoNor
 					dataRowView.BeginEdit();
 					// An existing row keeps its description and registration place; only new rows
 					// take the values read from the library.
-					if (num2 == -1)
+					if (position == -1)
 					{
 						dataRowView["NazwaMod"] = CommonInfo.ModuleName;
-						dataRowView["PlugInName"] = Path.GetFileName(text4);
-						dataRowView["PlugInDescr"] = text2;
-						dataRowView["PlugInReg"] = text3;
+						dataRowView["PlugInName"] = Path.GetFileName(plugInName);
+						dataRowView["PlugInDescr"] = plugInDescr;
+						dataRowView["PlugInReg"] = plugInReg;
 					}
 					dataRowView["Aktualizacja"] = DateTime.Now;
 					dataRowView["Uzytkownik"] = CommonInfo.LoginName;
@@ -299,12 +298,12 @@ namespace TalnoNor
 					da.Update(dt);
 					// After Update, the ID holds the identity returned by the insert. If it is
 					// still DBNull, -1 is passed and the reload does not select any row.
-					num = ((dataRowView["ID"] != DBNull.Value) ? ((int)dataRowView["ID"]) : (-1));
-					LoadData(num);
+					id = ((dataRowView["ID"] != DBNull.Value) ? ((int)dataRowView["ID"]) : (-1));
+					LoadData(id);
 				}
-				catch (System.Data.SqlClient.SqlException ex2)
+				catch (System.Data.SqlClient.SqlException ex)
 				{
-					CommonInfo.SQLErrorHandlerMsg(ex2);
+					CommonInfo.SQLErrorHandlerMsg(ex);
 					// On a database error the pending row is dropped and the table is reloaded
 					// from the database.
 					bs.CancelEdit();
